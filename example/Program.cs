@@ -43,6 +43,9 @@ public static class Host {
 		new GameObject ("Mover").AddComponent<AtStartMove> ().moviment = new TweenData {
 			position = Target (3, 4), moveAxysX = true, moveAxysY = true, duration = 2
 		};
+		var drifter = new GameObject ("Drifter").AddComponent<MovimentByTween> ();
+		drifter.initialPosition = Target (-2, 1);
+		drifter.initialDuration = 1;
 		var camera = new GameObject ("Camera");
 		camera.AddComponent<Camera> ();
 		camera.AddComponent<Viewport> ().aspect = new Vector2 { x = 16, y = 9 };
@@ -59,10 +62,11 @@ public static class Host {
 	static string Status () {
 		var level = Get<levelController> ("Level");
 		var traps = Engine.objects.Where (o => o.tag.StartsWith ("Trap") && o.GetComponent<SpriteRenderer> ().enabled);
-		return string.Format ("level {0} | state {1} | timeScale {2} | alpha {3:F2} | isPlayer2 {4} | traps {5} | tracks {6}{7} | Mover {8} | aspect {9:F2}",
+		return string.Format ("level {0} | state {1} | timeScale {2} | alpha {3:F2} | isPlayer2 {4} | traps {5} | tracks {6}{7} | Mover {8} | Drifter {10} | aspect {9:F2}",
 			Application.loadedLevelName, GameController.Controller.AtualGameState, Time.timeScale,
 			Get<Transition> ("Transition").Alpha, GameController.isPlayer2,
 			string.Join (",", traps.Select (o => o.tag)), level.audio.isPlaying ? "1" : "", level.audio2.isPlaying ? "2" : "",
-			GameObject.Find ("Mover").transform.position, Get<Camera> ("Camera").aspect);
+			GameObject.Find ("Mover").transform.position, Get<Camera> ("Camera").aspect,
+			GameObject.Find ("Drifter").transform.position);
 	}
 }

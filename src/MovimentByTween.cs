@@ -12,12 +12,16 @@ public class MovimentByTween : MonoBehaviour {
 	private Hashtable finalHt = new Hashtable();
 	// Use this for initialization
 	void Start () {
+		initialHt.Add("x",initialPosition.position.x);
+		initialHt.Add("y",initialPosition.position.y);
+		initialHt.Add("z",initialPosition.position.z);
+		initialHt.Add("time",initialDuration);
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		 
-			// Started again every frame with an empty table, so no target or time is set.
+			// Handed the same table every frame, so the running move goes on.
 			iTween.MoveTo(this.gameObject, initialHt);
 		
 	}

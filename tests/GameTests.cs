@@ -103,6 +103,12 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void MovimentByTweenReachesItsInitialPositionAfterItsInitialDuration () {
+		Assert.Contains ("Drifter (-1.00, 0.50, 0.00)", Run ("wait 0.6"));
+		Assert.Contains ("Drifter (-2.00, 1.00, 0.00)", Run ("wait 0.5"));
+	}
+
+	[Fact]
 	public void ViewportSetsTheCameraAspectToXOverY () {
 		Assert.Contains ("aspect 1.78", Run ("wait 0.1"));
 	}
