@@ -46,6 +46,7 @@ public static class Host {
 		var drifter = new GameObject ("Drifter").AddComponent<MovimentByTween> ();
 		drifter.initialPosition = Target (-2, 1);
 		drifter.initialDuration = 1;
+		new GameObject ("Portal").AddComponent<portal> ().scene_Name = "Level2";
 		var camera = new GameObject ("Camera");
 		camera.AddComponent<Camera> ();
 		camera.AddComponent<Viewport> ().aspect = new Vector2 { x = 16, y = 9 };

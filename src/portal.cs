@@ -3,7 +3,7 @@ using UnityEngine;
 public class portal : MonoBehaviour {
 		
 	/// <summary>
-	/// Holds a scene name; nothing in this class reads it.
+	/// The scene that entering the portal's trigger fades to.
 	/// </summary>
 	public string scene_Name = "Menu";
 	// Use this for initialization
@@ -14,5 +14,9 @@ public class portal : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
+	}
+
+	void OnTriggerEnter2D (Collider2D other) {
+		Transition.SetTransition (scene_Name);
 	}
 }

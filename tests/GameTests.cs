@@ -75,6 +75,12 @@ public class GameTests {
 		Assert.Contains ("level Level2", Run ("wait 1.2"));
 	}
 
+	[Fact]
+	public void ThePortalTriggerLoadsItsSceneAfterTheFade () {
+		Run ("Portal OnTriggerEnter2D");
+		Assert.Contains ("level Level2", Run ("wait 1.2"));
+	}
+
 	[Theory]
 	[InlineData ("wait 0", "traps Trap,Trap | tracks 1 |")]
 	[InlineData ("Button setPlayer2", "traps Trap2 | tracks 1 |")]
