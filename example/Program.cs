@@ -63,11 +63,11 @@ public static class Host {
 	static string Status () {
 		var level = Get<levelController> ("Level");
 		var traps = Engine.objects.Where (o => o.tag.StartsWith ("Trap") && o.GetComponent<SpriteRenderer> ().enabled);
-		return string.Format ("level {0} | state {1} | timeScale {2} | alpha {3:F2} | isPlayer2 {4} | traps {5} | tracks {6}{7} | Mover {8} | Drifter {10} | aspect {9:F2}",
+		return string.Format ("level {0} | state {1} | timeScale {2} | alpha {3:F2} | isPlayer2 {4} | traps {5} | tracks {6}{7} | Mover {8} | Drifter {9} | aspect {10:F2}",
 			Application.loadedLevelName, GameController.Controller.AtualGameState, Time.timeScale,
 			Get<Transition> ("Transition").Alpha, GameController.isPlayer2,
 			string.Join (",", traps.Select (o => o.tag)), level.audio.isPlaying ? "1" : "", level.audio2.isPlaying ? "2" : "",
-			GameObject.Find ("Mover").transform.position, Get<Camera> ("Camera").aspect,
-			GameObject.Find ("Drifter").transform.position);
+			GameObject.Find ("Mover").transform.position, GameObject.Find ("Drifter").transform.position,
+			Get<Camera> ("Camera").aspect);
 	}
 }
